@@ -803,7 +803,7 @@ namespace System.Windows.GridCtrl
                 {
                     case CtrlStyle.Numeric:
                         BindExt(m_NupdCtrl, false);
-                        // The range and step come from the Param's double values cast to decimal.
+                        // The range and step come from the Param's float values cast to decimal.
                         m_NupdCtrl.Maximum = (decimal)data.MaxValue;
                         m_NupdCtrl.Minimum = (decimal)data.MinValue;
                         m_NupdCtrl.Increment = (decimal)data.Step;
@@ -830,7 +830,6 @@ namespace System.Windows.GridCtrl
                             m_NupdCtrl.Value = (convTmp >= m_NupdCtrl.Minimum && convTmp <= m_NupdCtrl.Maximum) ? convTmp : m_NupdCtrl.Minimum;
                         }
                         m_EditCtrl = m_NupdCtrl;
-                        BindExt(m_NupdCtrl, true);
                         break;
                     case CtrlStyle.Text:
                         BindExt(m_TextCtrl, false);
