@@ -55,6 +55,7 @@ namespace ZENTANIX
             {
                 tones.Add(new ComboxItem { Key = (i + 1).ToString(), Value = CTCSS_TONES[i] });
             }
+            m_Grid.RegisterComboBoxDataSource(CTCSS, tones);
             m_Grid.CmbUtil = new ComboxUtil(new Dictionary<string, ComboxItem[]> { { CTCSS, tones.ToArray() } });
             m_Grid.ConstructGrid();
             for (int ch = 1; ch <= Constant.MAX_CHANEL_NUM; ch++)
