@@ -94,6 +94,7 @@ namespace ZENTANIX.Tests
 
             m_Grid.Clear();
             Assert.Equal(0, m_Grid.RowsCount);
+            Assert.Equal(0, m_Grid.InsertRow(Row(5)));
         }
 
         [Fact]
@@ -109,10 +110,20 @@ namespace ZENTANIX.Tests
             Assert.False(m_Grid.SetCellValue(1, 3, new Param()));
             Assert.Equal("1.3", m_Dgv.Rows[0].Cells[3].Value);
 
-            m_Grid.RegisterComboBoxDataSource("Tone", new[] { new ComboxItem { Key = "5", Value = "Reg" } });
+            // an unknown list keeps the stored value
+            m_Grid.SetCellValue(0, 4, new Param { EditType = CtrlStyle.Combox, ComboxName = "Level", ParamValue = "7" });
+            Assert.Equal("7", m_Grid.GetCellData(0, 4).ParamValue);
+            Assert.Equal("7", m_Dgv.Rows[0].Cells[4].Value);
+
+            m_Grid.SetCellValue(0, 3, new Param { EditType = CtrlStyle.Numeric, ParamValue = "1A", IsHexShow = true });
+            Assert.Equal("1A", m_Dgv.Rows[0].Cells[3].Value);
+
+            m_Grid.RegisterComboBoxDataSource("Tone", new[] { null, new ComboxItem { Key = "5", Value = "Reg" }, new ComboxItem { Key = "5", Value = "Dup" } });
             m_Grid.SetCellValue(0, 4, new Param { EditType = CtrlStyle.Combox, ComboxName = "Tone", ParamValue = "5" });
             Assert.Equal("Reg", m_Dgv.Rows[0].Cells[4].Value);
+            Assert.Single(Edit<ComboBox>(0, 4).Items);
             Assert.Throws<NullReferenceException>(() => m_Grid.RegisterComboBoxDataSource("Tone", new ComboxItem[0]));
+            Assert.Throws<NullReferenceException>(() => m_Grid.RegisterComboBoxDataSource("Tone", new ComboxItem[] { null }));
         }
 
         [Fact]
@@ -145,6 +156,22 @@ namespace ZENTANIX.Tests
             Edit<CheckBox>(0, 6).Checked = false;
             Assert.Equal("×", m_Dgv.Rows[0].Cells[6].Value);
             Assert.Equal(6, m_Changed.Count);
+
+            // a hex cell is read and stored in hex
+            m_Grid.SetCellValue(0, 3, new Param { EditType = CtrlStyle.Numeric, ParamValue = "1A", IsHexShow = true, MaxValue = 255, Step = 1 });
+            NumericUpDown hex = Edit<NumericUpDown>(0, 3);
+            Assert.Equal(26m, hex.Value);
+            hex.Value = 27;
+            Assert.Equal("1B", m_Grid.GetCellData(0, 3).ParamValue);
+            hex = Edit<NumericUpDown>(0, 3);
+            Assert.Equal(27m, hex.Value);
+            PressReturn(hex);
+
+            // without CmbUtil the registered list still opens on the stored key
+            m_Grid.RegisterComboBoxDataSource("Tone", new[] { new ComboxItem { Key = "0", Value = "Off" }, new ComboxItem { Key = "1", Value = "67.0" } });
+            m_Grid.CmbUtil = null;
+            m_Grid.SetCellValue(0, 4, new Param { EditType = CtrlStyle.Combox, ComboxName = "Tone", ParamValue = "1" });
+            Assert.Equal(1, Edit<ComboBox>(0, 4).SelectedIndex);
         }
 
         [Fact]

@@ -239,8 +239,9 @@ namespace System.Windows.GridCtrl
                     // DotLength decimals. For example, "abc" with DotLength 2 shows "0.00".
                     decimal.TryParse(para.ParamValue, out decValue);
                     // The display is rounded to DotLength places. For example, "12.345" with
-                    // DotLength 1 shows "12.3", while ParamValue keeps the full text.
-                    cell.Value = decValue.ToString("f" + para.DotLength);
+                    // DotLength 1 shows "12.3", while ParamValue keeps the full text. A hex cell
+                    // shows its stored text.
+                    cell.Value = para.IsHexShow ? para.ParamValue : decValue.ToString("f" + para.DotLength);
                     para.ShowValue = para.ParamValue;
                     break;//数据
                 case CtrlStyle.DateTime: cell.Value = para.ParamValue; break;//数据
@@ -283,7 +284,11 @@ namespace System.Windows.GridCtrl
                                 CmbUtil.SetSelectedItem(m_ComboCtrl, ComboxUtil.ComboFieldType.Key, para.ParamValue);
                                 showText = CmbUtil.GetSelectedText(m_ComboCtrl);
                             }
-                            catch (Exception){ }
+                            catch (Exception)
+                            {
+                                // With no item at all the stored value is kept and shown as it is.
+                                if (string.IsNullOrEmpty(showKey)) showText = para.ParamValue;
+                            }
                         }
                         // When no display text is found, the cell falls back to the first item,
                         // and ParamValue is overwritten with that item's key. Loading an unknown
@@ -409,8 +414,8 @@ namespace System.Windows.GridCtrl
         {
             int rowIndex = CurrentRowIndex;
             // The new row goes at the current row's position, pushing the current row and those
-            // after it down by one.
-            rowIndex = m_Dgv.CurrentRow.Index;
+            // after it down by one. With no current row it goes at the top.
+            if (rowIndex < 0) rowIndex = 0;
             DataGridViewRow row = new DataGridViewRow();
             row.Height = ROW_HEIGHT;
             row.CreateCells(this.m_Dgv);
@@ -602,8 +607,8 @@ namespace System.Windows.GridCtrl
         /// <param name="itemArray">数据源</param>
         public void RegisterComboBoxDataSource(string comboxName, ComboxItem[] itemArray)
         {
-            // Null or empty arrays are rejected, so the lookup code can always rely on at least
-            // one item.
+            // Null or empty arrays, and arrays of null items only, are rejected, so the lookup code
+            // can always rely on at least one item.
             if (null == itemArray || 0 == itemArray.Length)
             {
                 throw new NullReferenceException("Null or empty in the ComboxItem Array: itemArray");
@@ -622,9 +627,13 @@ namespace System.Windows.GridCtrl
                     listValue.Add(item);
                 }
             }
-            // Registering the same name again replaces the earlier source. The array is stored as
-            // given.
-            m_DictComboSrc[comboxName] = itemArray;
+            if (0 == listValue.Count)
+            {
+                throw new NullReferenceException("Null or empty in the ComboxItem Array: itemArray");
+            }
+            // Registering the same name again replaces the earlier source. Null items and repeated
+            // keys are dropped.
+            m_DictComboSrc[comboxName] = listValue.ToArray();
         }
         public void RegisterComboBoxDataSource(string comboxName, List<ComboxItem> itemList)
         {
@@ -820,7 +829,7 @@ namespace System.Windows.GridCtrl
                             if (data.IsHexShow)
                             {
                                 int tmpInt = 0;
-                                if (!int.TryParse(data.ParamValue, out tmpInt)) throw new FormatException("String '"
+                                if (!int.TryParse(data.ParamValue, System.Globalization.NumberStyles.HexNumber, null, out tmpInt)) throw new FormatException("String '"
                                     + data.ParamValue + "' can not convert to Int32.");
                                 // In hex mode, the stored text is read as base 16. For example,
                                 // "10" becomes 16 before it is placed in the editor.
@@ -890,9 +899,11 @@ namespace System.Windows.GridCtrl
                                 Log.Warn("Not found comboName:" + data.ComboxName + "");
                             }
                         }
-                        if (!string.IsNullOrEmpty(data.ParamValue))
+                        if (!string.IsNullOrEmpty(data.ParamValue) && null != CmbUtil)
                             CmbUtil.SetSelectedItem(m_ComboCtrl,
                                 ComboxUtil.ComboFieldType.Key, data.ParamValue);
+                        else if (!string.IsNullOrEmpty(data.ParamValue))
+                            m_ComboCtrl.SelectedValue = data.ParamValue;
                         // When the stored key is not found among the items, the first item is
                         // preselected so the editor never opens with nothing selected.
                         if (-1 == m_ComboCtrl.SelectedIndex && 0 != m_ComboCtrl.Items.Count)
@@ -1035,7 +1046,8 @@ namespace System.Windows.GridCtrl
                         data.ParamValue = m_EditCtrl.Text;
                         break;
                     case CtrlStyle.Numeric:
-                        data.ParamValue = m_NupdCtrl.Value.ToString("f" + data.DotLength);
+                        // A hex cell is stored in hex, as the editor reads it back.
+                        data.ParamValue = data.IsHexShow ? ((int)m_NupdCtrl.Value).ToString("X") : m_NupdCtrl.Value.ToString("f" + data.DotLength);
                         value = data.ParamValue;
                         break;//数据
                     case CtrlStyle.Combox:
