@@ -16,21 +16,21 @@ namespace ZENTANIX.Tests
     public class ProtocolTests
     {
         [Fact]
-        public void FormBytesReadsPatternAndLittleEndianErrorBit()
+        public void FromBytesReadsPatternAndLittleEndianErrorBit()
         {
             TestErrorBit bit = new TestErrorBit();
-            Assert.Same(bit, bit.FormBytes(new byte[] { 5, 0x34, 0x12 }));
+            Assert.Same(bit, bit.FromBytes(new byte[] { 5, 0x34, 0x12 }));
             Assert.Equal((TestPatternType)5, bit.Pattern);
             Assert.Equal(0x1234, bit.ErrorBit);
         }
 
         [Fact]
-        public void FormBytesOfShortBuffersKeepsErrorBitAndWarns()
+        public void FromBytesOfShortBuffersKeepsErrorBitAndWarns()
         {
             TestErrorBit bit = new TestErrorBit();
-            bit.FormBytes(new byte[] { 5, 0x34, 0x12 });
-            Assert.Equal(TestPatternType.Undefined, bit.FormBytes(null).Pattern);
-            Assert.Equal(TestPatternType.Undefined, bit.FormBytes(new byte[0]).Pattern);
+            bit.FromBytes(new byte[] { 5, 0x34, 0x12 });
+            Assert.Equal(TestPatternType.Undefined, bit.FromBytes(null).Pattern);
+            Assert.Equal(TestPatternType.Undefined, bit.FromBytes(new byte[0]).Pattern);
 
             TextWriter stderr = Console.Error;
             StringWriter log = new StringWriter();
@@ -38,7 +38,7 @@ namespace ZENTANIX.Tests
             Console.SetError(log);
             try
             {
-                bit.FormBytes(new byte[] { 7, 0xFF });
+                bit.FromBytes(new byte[] { 7, 0xFF });
             }
             finally
             {

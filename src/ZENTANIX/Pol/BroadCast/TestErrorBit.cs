@@ -29,7 +29,7 @@ namespace ZENTANIX.Pol.BroadCast
             set { errorBit=value;}
         }
         #endregion
-        public TestErrorBit FormBytes(Byte[] buffer)
+        public TestErrorBit FromBytes(Byte[] buffer)
         {
             // Fills and returns this same instance rather than a new object, so callers holding a
             // reference see the change.
