@@ -199,18 +199,18 @@ namespace System.Windows.GridCtrl
             {
                 // Raised before the cells are filled and lowered in the finally block, so the flag
                 // is cleared even if filling a cell throws.
-                m_CancelTrick = true;
+                m_CancelTrigger = true;
                 #region 填充列数据
                 for (int j = 0; j < colParams.Length; j++)
                 {
                     DataGridViewCell cell = m_Dgv.Rows[index].Cells[j];
-                    SetsGridCellValue(cell, colParams[j]);
+                    SetGridCellValue(cell, colParams[j]);
                 }
                 #endregion                
             }
             finally
             {
-                m_CancelTrick = false;
+                m_CancelTrigger = false;
             }
             // RowAdded fires only after every cell has its value and Tag, so handlers can read the
             // whole row through GetRowDatas.
@@ -226,7 +226,7 @@ namespace System.Windows.GridCtrl
         /// </summary>
         /// <param name="cell">gridview中的Cell</param>
         /// <param name="para">Cell类型数据</param>
-        private void SetsGridCellValue(DataGridViewCell cell, Param para)
+        private void SetGridCellValue(DataGridViewCell cell, Param para)
         {
             if (null == cell) return;
             switch (para.EditType)
@@ -321,7 +321,7 @@ namespace System.Windows.GridCtrl
         /// 检查当前行数据是否超过设定的最大行数
         /// 如果超过则移除最后一行
         /// </summary>
-        private void ChecksRowExceeds()
+        private void CheckRowExceeds()
         {
             // Trims rows from the end until the count is back within the cap. RowDeleted is raised
             // once per removed row, with that row's old index.
@@ -353,7 +353,7 @@ namespace System.Windows.GridCtrl
             if (rowIndex < this.RowsCount && rowIndex >= 0
                 && colIndex >= 0 && colIndex < this.m_Dgv.Columns.Count)
             {
-                this.SetsGridCellValue(m_Dgv.Rows[rowIndex].Cells[colIndex], data);   //换表数据               
+                this.SetGridCellValue(m_Dgv.Rows[rowIndex].Cells[colIndex], data);   //换表数据               
                 return true;
             }
             return false;
@@ -372,11 +372,11 @@ namespace System.Windows.GridCtrl
             if (rowIndex >= RowsCount) return false;
             for (int j = 0; j < colParams.Length; j++)
             {
-                this.SetsGridCellValue(m_Dgv.Rows[rowIndex].Cells[j], colParams[j]);
+                this.SetGridCellValue(m_Dgv.Rows[rowIndex].Cells[j], colParams[j]);
             }
 
             //检查行数量是否超过
-            this.ChecksRowExceeds();//检查行数
+            this.CheckRowExceeds();//检查行数
             return true;
         }
 
@@ -394,16 +394,16 @@ namespace System.Windows.GridCtrl
             row.CreateCells(this.m_Dgv);
 
             // Inserting may push the count past MaxRowsCount. The cap is enforced afterwards by
-            // ChecksRowExceeds, which drops rows from the end, so the inserted row survives unless
+            // CheckRowExceeds, which drops rows from the end, so the inserted row survives unless
             // it is itself the last row.
             this.m_Dgv.Rows.Insert(rowIndex, row);
             for (int j = 0; j < colParams.Length; j++)
             {
-                this.SetsGridCellValue(m_Dgv.Rows[rowIndex].Cells[j], colParams[j]);
+                this.SetGridCellValue(m_Dgv.Rows[rowIndex].Cells[j], colParams[j]);
             }
 
             //检查行数量是否超过
-            this.ChecksRowExceeds();//检查行数
+            this.CheckRowExceeds();//检查行数
         }
         /// <summary>
         /// 在当前gridview选择行的位置插入数据
@@ -422,11 +422,11 @@ namespace System.Windows.GridCtrl
             this.m_Dgv.Rows.Insert(rowIndex, row);
             for (int j = 0; j < colParams.Length; j++)//插入数据
             {
-                this.SetsGridCellValue(m_Dgv.Rows[rowIndex].Cells[j], colParams[j]);
+                this.SetGridCellValue(m_Dgv.Rows[rowIndex].Cells[j], colParams[j]);
             }
 
             //检查行数量是否超过
-            this.ChecksRowExceeds();//检查行数
+            this.CheckRowExceeds();//检查行数
             return rowIndex;
         }
         /// <summary>
@@ -507,7 +507,7 @@ namespace System.Windows.GridCtrl
             {
                 for (int j = 0; j < this.m_Dgv.Columns.Count; j++)
                 {
-                    list.Add(GridParam.GetsParam(m_Dgv.Rows[rowIndex].Cells[j]));
+                    list.Add(GridParam.GetParam(m_Dgv.Rows[rowIndex].Cells[j]));
                 }
                 datas = list.ToArray();
             }
@@ -527,7 +527,7 @@ namespace System.Windows.GridCtrl
             if (rowIndex >= 0 && rowIndex < this.RowsCount)
             {
                 if (colIndex >= 0 && colIndex < this.m_Dgv.Columns.Count)
-                    data = GridParam.GetsParam(m_Dgv.Rows[rowIndex].Cells[colIndex]);
+                    data = GridParam.GetParam(m_Dgv.Rows[rowIndex].Cells[colIndex]);
             }
             return data;
         }
@@ -544,7 +544,7 @@ namespace System.Windows.GridCtrl
                 data.Clear();//这一行用来clear,而不是new对象。因为订阅DataGridView的事件通过引用获取对象
                 for (int j = 0; j < this.m_Dgv.Columns.Count; j++)
                 {
-                    data.Add(GridParam.GetsParam(m_Dgv.Rows[i].Cells[j]));
+                    data.Add(GridParam.GetParam(m_Dgv.Rows[i].Cells[j]));
                 }
                 // ToArray takes a snapshot of the row. Because the list is cleared and reused,
                 // adding it directly would make every stored row show the last row's data.
@@ -1028,10 +1028,10 @@ namespace System.Windows.GridCtrl
         /// </summary>
         private void InputCtrlTextChanged(object sender, EventArgs e)
         {
-            // The m_CancelTrick flag is raised while AddRow fills a new row, so that value-changed
+            // The m_CancelTrigger flag is raised while AddRow fills a new row, so that value-changed
             // events raised by the editors during filling are ignored and never reach
             // CellValueChanged.
-            if (m_CancelTrick) return;
+            if (m_CancelTrigger) return;
             if (m_EditCell != null)
             {
                 int rowIndex = m_EditCell.RowIndex;
@@ -1117,7 +1117,7 @@ namespace System.Windows.GridCtrl
         /// </summary>
         /// <param name="cell">当前表格某列数据</param>
         /// <returns>表格数据类型 ， 即 Cell.Tag</returns>
-        internal static Param GetsParam(DataGridViewCell cell)
+        internal static Param GetParam(DataGridViewCell cell)
         {
             Param para = null;
             if (null != cell)
@@ -1186,7 +1186,7 @@ namespace System.Windows.GridCtrl
         /// <summary>
         /// 多行复制标志，设置后不再检测是否小于最大行数
         /// </summary>
-        private volatile bool m_CancelTrick = false;
+        private volatile bool m_CancelTrigger = false;
         private uint m_MaxRowsCount = 0;
     }
 }
