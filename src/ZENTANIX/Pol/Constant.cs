@@ -73,7 +73,7 @@ namespace ZENTANIX.Pol
         /// <summary>
         /// Sized to MAX_EEFROM_ADDR, so offsets 0 to 0x3BF5 fit.
         /// </summary>
-        public static Byte[] RWDataBuffer = new byte[0x3bf6];
+        public static Byte[] RWDataBuffer = new byte[MAX_EEFROM_ADDR];
 
         public const string PROGRAM_FILE_FILTER = "Text Files (*.pgm)|*.pgm|All Files (*.*)|*.*";
         public const string FILE_SUFFIX = ".pgm";
