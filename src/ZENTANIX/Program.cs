@@ -19,10 +19,9 @@ using ZENTANIX.Pol;
             try
             {
                 MsgUtil.MsgStyle = AnimateMsgStyle.Gray;
-                bool fla=true;
-                LoggerSwitch.ErrorOutputOn =  fla;
-                LoggerSwitch.WarnOutputOn = fla;
-                LoggerSwitch.FatalOutputOn = fla;
+                LoggerSwitch.ErrorOutputOn = true;
+                LoggerSwitch.WarnOutputOn = true;
+                LoggerSwitch.FatalOutputOn = true;
                 // Logged as a warning, a level switched on just above.
                 Log.Warn("MaxEFrom:"+Constant.MAX_EEFROM_ADDR );
                 Application.EnableVisualStyles();

@@ -60,7 +60,7 @@ namespace System.Windows.GridCtrl
             {
                 Log.Warn("HandleFrequency.EX:", ex);
             }
-            return mTrueHz1 / 1000000; ;
+            return mTrueHz1 / 1000000;
         }
     }
 }

@@ -24,7 +24,7 @@ namespace System.Windows.GridCtrl
         private const int CHANEL_TX_CTC_ADDR = 26;
         private const int CHANEL_SCAN_POWER_ADDR = 28;
         private const int CHANEL_TUO_WANG_ADDR = 29;
-        private const char SPACE_CHAR = (char)32;//0x20
+        private const char SPACE_CHAR = ' ';
         private byte[] m_NullChannel = new byte[16];
         private DataGridView m_Dgv;
         private HTextBox m_HtxtCtrl;
@@ -328,7 +328,7 @@ namespace System.Windows.GridCtrl
             if (this.m_MaxRowsCount != 0)
             {
                 int tmpIdx;
-                for (int i = 0; this.m_Dgv.Rows.Count > this.m_MaxRowsCount; i++)
+                while (this.m_Dgv.Rows.Count > this.m_MaxRowsCount)
                 {
                     tmpIdx = this.m_Dgv.Rows.Count - 1;
                     this.m_Dgv.Rows.RemoveAt(tmpIdx);
@@ -1019,7 +1019,7 @@ namespace System.Windows.GridCtrl
                 ctrl.Leave -= new EventHandler(InputCtrlFocusLeaved);
                 ctrl.KeyDown -= new KeyEventHandler(TextCtrlKeyDown);
                 ctrl.TextChanged -= new EventHandler(InputCtrlTextChanged);
-                (sender as Control).Visible = false;
+                ctrl.Visible = false;
                 InputCtrlTextChanged(sender, e);
             }
         }
@@ -1087,7 +1087,7 @@ namespace System.Windows.GridCtrl
                     case CtrlStyle.CheckBox:
                         // The check box is stored as "1" or "0", and the cell shows the check or
                         // cross marks.
-                        data.ParamValue = m_CkboxCtrl.Checked ? 1.ToString() : 0.ToString();
+                        data.ParamValue = m_CkboxCtrl.Checked ? "1" : "0";
                         data.ShowValue = m_CkboxCtrl.Checked ? CheckedStr : UnCheckStr;
                         value = data.ShowValue;
                         m_CkboxCtrl.Visible = false;
@@ -1162,7 +1162,7 @@ namespace System.Windows.GridCtrl
         /// </summary>
         public enum GridSelectStyle : byte
         {
-            None = (byte)0,
+            None = 0,
             Cell,
             Row,
             Column
